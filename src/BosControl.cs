@@ -90,7 +90,7 @@ public class BosControl : MonoBehaviour {
 				_rig.velocity = new Vector3(0,4)-transform.right*2;
 				ScoreControl.Instance.changScore(1000);
 				PlayerControl.Instance._over.gameObject.SetActive(true);
-				PlayerControl.Instance._over.Init(1);
+				PlayerControl.Instance._over.Init(0);
 
 				if(UnityEngine.Advertisements.Advertisement.IsReady()){
 					UnityEngine.Advertisements.Advertisement.Show();
