@@ -45,7 +45,7 @@ public class GameTests {
 		return e;
 	}
 	void Kill () {
-		while (player._hp > 0) {
+		for (int i = 0; i < 5 && player._hp > 0; i++) {
 			player.hit ();
 			Run (31);
 		}
@@ -172,10 +172,13 @@ public class GameTests {
 		Run (70);
 		Assert.Equal (2, Engine.Live<EnemyControl> ().Count);
 		Assert.Equal (EnemyControl.status.run, Engine.Live<EnemyControl> ()[0].stt);
-		for (int i = 0; i < 300 && player._hp == 5; i++)
+		int frame = 212;
+		for (; frame < 400 && player._hp == 5; frame++)
 			Engine.Frame ();
 		Assert.Equal (4, player._hp);
 		Assert.Contains (Engine.Live<EnemyControl> (), e => e.stt == EnemyControl.status.attack && Math.Abs (e.transform.position.x) < 2);
+		Run (432 - frame);
+		Assert.Equal (4, Engine.Live<EnemyControl> ().Count);
 	}
 
 	[Fact]
@@ -206,6 +209,12 @@ public class GameTests {
 		Assert.False (CameraControl.Instance.spw1.activeSelf || CameraControl.Instance.spw2.activeSelf);
 		Assert.Equal (30, Camera.main.transform.position.x);
 		Assert.True (player.transform.position.x <= 36);
+		Release (KeyCode.RightArrow);
+		Press (KeyCode.LeftArrow);
+		Run (180);
+		Assert.Equal (30, Camera.main.transform.position.x);
+		Assert.InRange (player.transform.position.x, 24, 29);
+		Release (KeyCode.LeftArrow);
 		int attacks = 0;
 		for (int i = 0; i < 600 && attacks < 3; i++) {
 			Engine.Frame ();
@@ -221,7 +230,7 @@ public class GameTests {
 		player.transform.position = new Vector3 (31, -1);
 		Run (2);
 		var boss = BosControl.Instance;
-		while (boss.hp > 0) {
+		for (int i = 0; i < 10; i++) {
 			boss.hit ();
 			Run (20);
 		}
@@ -265,6 +274,7 @@ public class GameTests {
 		player._over.home ();
 		Run (1);
 		Assert.Equal ("menu", Application.loadedLevelName);
+		Assert.Equal (1, Time.timeScale);
 		Load ("a");
 		Press (KeyCode.Escape);
 		Run (1);
