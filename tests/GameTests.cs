@@ -39,10 +39,10 @@ public class GameTests {
 	}
 	static PlayerControl player => PlayerControl.Instance;
 	static bool Shown<T> () => Engine.Live<T> ().Count > 0;
-	static GameObject Enemy (float x) {
+	// As a spawner does.
+	static void Enemy (float x) {
 		var e = UnityEngine.Object.Instantiate (CameraControl.Instance.spw1.GetComponent<SpawmEnemy> ().enemy);
 		e.GetComponent<EnemyControl> ().init (new Vector2 (x, -1));
-		return e;
 	}
 	void Kill () {
 		for (int i = 0; i < 5 && player._hp > 0; i++) {

@@ -14,10 +14,9 @@ namespace UnityEngine {
 		internal static List<(MonoBehaviour b, float due, string m, IEnumerator it)> timers = new List<(MonoBehaviour, float, string, IEnumerator)> ();
 
 		// Takes an object and its children out of the scene, to be copied by Instantiate.
-		public static GameObject Prefab (GameObject g) {
+		public static void Prefab (GameObject g) {
 			objects.Remove (g);
 			g.transform.kids.ForEach (t => Prefab (t.gameObject));
-			return g;
 		}
 		// The enabled components of type T on the active objects of the scene.
 		public static List<T> Live<T> () => objects.Where (g => g.activeInHierarchy).SelectMany (g => g.comps.OfType<T> ())
