@@ -1,5 +1,5 @@
 // Stand-in for Unity's Animator. The animation assets are missing, so the start gives each animator
-// its clips: a length and the methods its animation events call at given times.
+// its clips: the methods its animation events call at given times; the last event ends the clip.
 using System.Collections.Generic;
 
 namespace UnityEngine {
