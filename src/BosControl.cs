@@ -21,9 +21,10 @@ public class BosControl : MonoBehaviour {
 	void Start () {
 		Idle ();
 		Instance = this;
-		// Restores the player's hit points to full when the boss appears, so the boss fight starts
-		// at full health.
+		// Restores the player's hit points and hp bar to full when the boss appears, so the boss
+		// fight starts at full health.
 		PlayerControl.Instance._hp = PlayerControl.Instance.hp;
+		PlayerControl.Instance.hpbar.fillAmount = 1.0f;
 	}
 	
 	// Update is called once per frame

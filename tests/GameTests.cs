@@ -200,12 +200,14 @@ public class GameTests {
 	[Fact]
 	public void BossAppearsOnceAtMaxXAndFights () {
 		Load ("a");
-		player._hp = 2;
+		player.hit ();
+		Run (31);
 		player.transform.position = new Vector3 (29, -1);
 		Press (KeyCode.RightArrow);
 		Run (60);
 		Assert.Single (Engine.Live<BosControl> ());
 		Assert.Equal (5, player._hp);
+		Assert.Equal (1, player.hpbar.fillAmount);
 		Assert.False (CameraControl.Instance.spw1.activeSelf || CameraControl.Instance.spw2.activeSelf);
 		Assert.Equal (30, Camera.main.transform.position.x);
 		Assert.True (player.transform.position.x <= 36);
